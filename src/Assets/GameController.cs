@@ -63,6 +63,15 @@ public partial class GameController : MonoBehaviour
     public static int IndexofModel;
     string na;
     private bool IsCanAD = true;
+    public GameObject Env, InventoryPannel, PlayerObj, StoryPannel, Canvess, Shelter, Campfire, TanningRack, Boat, StorageBox, AudioBirdVoice;
+    public Transform Missions;
+    public GameObject[] PlayerModels, tutorialButtons;
+    public GameObject MiniMapArrowTutorial, JumpArrowTutorial, InvArrowTutorial, ConArrowTutorial;
+    public GameObject CraftDlg, InappDialoug, TaskDlg, TaskDoneDlg, RateUsDialoug, ItemCraftNotificationdlg, Fadebackground, HelpDialoug, PasueDlg;
+    public GameObject WoodsParent, FibersParent, StonesParent;
+    public List<GameObject> WoodList, StoneList, FiberList;
+    public List<Transform> distance_list;
+    bool taskdoneshown;
     void Awake()
     {
 
@@ -473,6 +482,25 @@ public partial class GameController : MonoBehaviour
         else if (SoundManager.GGInt == "3" || SoundManager.GGInt == "4")
         {
             androidGGShiPin();
+        }
+    }
+    public void UpdateWinDia()
+    {
+        if (TaskDoneDlg.activeSelf && !taskdoneshown)
+        {
+            GameW();
+        }
+        taskdoneshown = TaskDoneDlg.activeSelf;
+    }
+    public void Start11()
+    {
+        Transform[] trans = InappDialoug.transform.GetComponentsInChildren<Transform>(true);
+        for (int i = 0; i < trans.Length; i++)
+        {
+            if (trans[i].name == "RemoveAds")
+            {
+                trans[i].gameObject.SetActive(false);
+            }
         }
     }
     public void GameP()

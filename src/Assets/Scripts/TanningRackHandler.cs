@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;
-using VacuumShaders.TerrainToMesh;
 
 public partial class TanningRackHandler : MonoBehaviour
 {
@@ -16,6 +15,8 @@ public partial class TanningRackHandler : MonoBehaviour
     private static bool Buttonflag = true;
     public Image cookfill;
     public GameController gamecontrollerprop;
+    GameObject _player, PickupButton;
+    public GameObject ItemCraftNotificationdlg;
     string[] listitem;
     int[] listitemamount;
 

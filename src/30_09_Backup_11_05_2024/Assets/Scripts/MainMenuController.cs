@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using UnityEngine.EventSystems;
 using UnityEngine.Advertisements;
-using Cyborgs.UI;
 public partial class MainMenuController : MonoBehaviour
 {
     public Sprite[] loadings;
@@ -19,6 +18,7 @@ public partial class MainMenuController : MonoBehaviour
     public Slider ControlHandler, PickItemHandler, Volumeslider;
     public Button DailyRewardButton;
     public Text HintTextLoading;
+    public GameObject BirdSound, CloseThings, ExitDlg, Graphicdlg, SpinDlg, ModelDaily;
     int count = 0;
     private void Start()
     {
@@ -339,6 +339,13 @@ public partial class MainMenuController : MonoBehaviour
             SoundManager.Instance.AllGGTimeShipin();
         }
     }
+    public void OnExit1()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            OnExit1("Open");
+        }
+    }
     public void OnExit1(string action)
     {
         SoundManager.Instance.ButtonSound();
@@ -533,6 +540,7 @@ public partial class MainMenuController : MonoBehaviour
             Timeobj.StartTime();
             Timeobj.check = true;
             print(System.DateTime.Now.Day);
+            PlayerPrefs.SetInt("currentdate", System.DateTime.Now.Day);
             StartCoroutine(SpinHandler());
 
         }

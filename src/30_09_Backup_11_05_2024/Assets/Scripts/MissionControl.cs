@@ -3,6 +3,7 @@ using UnityEngine;
 public partial class MissionControl : MonoBehaviour
 {
     public Rigidbody joint;
+    public GameObject Next;
     private void OnTriggerEnter(Collider obj)
     {
         if (PlayerPrefs.GetInt("Mission") == 1 && gameObject.name == "Rssy" && obj.gameObject.tag == "Player")

@@ -9,6 +9,8 @@ public partial class FireCampHandler : MonoBehaviour
     private ItemDataBaseList itemDatabase;
     public Image cookfill;
     public GameController gamecontrollerprop;
+    GameObject _player, PickupButton;
+    public GameObject ItemCraftNotificationdlg;
     string[] listitem;
     int[] listitemamount;
     static bool tempflag;

@@ -7,6 +7,7 @@ using UnityEngine.Advertisements;
 public partial class FailedDlg : MonoBehaviour
 {
     bool ads;
+    public GameObject Loading;
     private void OnEnable()
     {
         Loading.GetComponent<Image>().sprite = Resources.Load<Sprite>("Loading/"+ UnityEngine.Random.Range(1, 5));

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.Advertisements;
-using UnityEngine.Analytics;
 
 public class LoadingScreenADSMainMenu : MonoBehaviour
 {

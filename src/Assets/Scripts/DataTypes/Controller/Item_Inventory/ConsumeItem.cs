@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ConsumeItem : MonoBehaviour
+{
+    public Item item;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerInventory : MonoBehaviour
+{
+    public GameObject inventory;
+}

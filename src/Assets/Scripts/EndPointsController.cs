@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EndPointsController : MonoBehaviour
+{
+    public static int tutorialscenefor;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StoneCut : MonoBehaviour
+{
+    public static int pickaxecount;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TreeCut : MonoBehaviour
+{
+    public static int countaxe;
+}

@@ -1,0 +1,24 @@
+// Stand-in for the first-person controller asset's FPSPlayer: the player's health, hunger and thirst.
+using UnityEngine;
+
+public class FPSPlayer : MonoBehaviour
+{
+    public float hitPoints = 100f;
+    public float hungerPoints;
+    public float thirstPoints;
+
+    public void UpdateHunger(float amount)
+    {
+        hungerPoints = System.Math.Clamp(hungerPoints + amount, 0f, 100f);
+    }
+
+    public void UpdateThirst(float amount)
+    {
+        thirstPoints = System.Math.Clamp(thirstPoints + amount, 0f, 100f);
+    }
+
+    public void HealPlayer(float amount)
+    {
+        hitPoints = System.Math.Min(hitPoints + amount, 100f);
+    }
+}

@@ -1,0 +1,79 @@
+// Stand-in for the Unity engine: audio, animation, camera, physics and navigation components.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f;
+        public bool isPlaying { get; private set; }
+
+        public void Play() => isPlaying = true;
+        public void Stop() => isPlaying = false;
+
+        public void PlayOneShot(AudioClip oneShot)
+        {
+        }
+    }
+
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, float> parameters = new Dictionary<string, float>();
+        public string state;
+
+        public void Play(string stateName) => state = stateName;
+        public void SetInteger(string name, int value) => parameters[name] = value;
+        public void SetFloat(string name, float value) => parameters[name] = value;
+        public int GetInteger(string name) => (int)parameters.GetValueOrDefault(name);
+        public float GetFloat(string name) => parameters.GetValueOrDefault(name);
+    }
+
+    public class Camera : Behaviour
+    {
+    }
+
+    public class Collider : Component
+    {
+    }
+
+    public class Rigidbody : Component
+    {
+        public bool isKinematic;
+    }
+
+    public class FixedJoint : Component
+    {
+        public Rigidbody connectedBody;
+    }
+}
+
+namespace UnityEngine.AI
+{
+    public class NavMeshAgent : Behaviour
+    {
+        Vector3? destination;
+        public float speed = 3.5f;
+
+        public bool SetDestination(Vector3 target)
+        {
+            destination = target;
+            return true;
+        }
+
+        void Update()
+        {
+            if (destination == null)
+            {
+                return;
+            }
+            Vector3 d = destination.Value - transform.position;
+            float step = speed * Time.deltaTime;
+            transform.position = d.magnitude <= step ? destination.Value : transform.position + d / d.magnitude * step;
+        }
+    }
+
+    public class NavMeshObstacle : Behaviour
+    {
+    }
+}
