@@ -122,7 +122,6 @@ public static class Scenes
         }
         Make("CraftListFooter", list);
         Make("CraftListScroll", list);
-        Make("CraftListMask", list);
         Press("CraftItemButton", craft, gc.CraftingItems).gameObject.AddComponent<Image>();
         gc.ItemAvail = new Text[4];
         for (int i = 0; i < 4; i++)

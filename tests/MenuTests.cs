@@ -83,7 +83,7 @@ public class MenuTests : Play
         Assert.False(Menu.Graphicdlg.activeSelf);
         Assert.True(Menu.CloseThings.activeSelf);
 
-        Game.Boot();
+        Restart();
         Assert.Equal(0.4f, Menu.Volumeslider.value);
         Assert.Equal(1, Menu.dropdwn.value);
         Assert.Equal(1f, Menu.ControlHandler.value);
@@ -147,7 +147,7 @@ public class MenuTests : Play
         Assert.Equal("false", PlayerPrefs.GetString("DailyReward"));
         Assert.True(Find<TimeCounter>().check);
 
-        Game.Boot();
+        Restart();
         Assert.True(Find<TimeCounter>().check);
         Assert.False(Menu.DailyRewardButton.interactable);
 

@@ -8,6 +8,13 @@ public abstract class Play
 {
     protected Play()
     {
+        PlayerPrefs.DeleteAll();
+        Restart();
+    }
+
+    // Quits and starts the game again, keeping what it saved.
+    protected static void Restart()
+    {
         EngineLoop.Reset();
         SoundManager.GGTime = 0;
         SoundManager.GGRepeat = 0;
@@ -38,6 +45,41 @@ public abstract class Play
     protected static int Logged(string text)
     {
         return EngineLoop.Log.Count(line => line.Contains(text));
+    }
+
+    // Comes into GamePlay through Load Game, with a saved mission and inventory (ids and amounts).
+    protected static GameController LoadGame(int mission, params int[] idsAndAmounts)
+    {
+        Item[] items = new Item[idsAndAmounts.Length / 2];
+        for (int i = 0; i < items.Length; i++)
+        {
+            items[i] = new Item { itemID = idsAndAmounts[2 * i], itemValue = idsAndAmounts[2 * i + 1] };
+        }
+        PlayerPrefs.SetInt("Mission", mission);
+        PlayerPrefs.SetString("Tutorial2", "Done");
+        PlayerPrefs.SetString("DataInventory", JsonHelper.ToJson(items));
+        Do("tap LoadGame", "wait 1");
+        return Find<GameController>();
+    }
+
+    // What the inventory's slots hold of an item.
+    protected static int Count(string itemName)
+    {
+        int total = 0;
+        Transform slots = Find<GameController>().InventoryPannel.transform.GetChild(1);
+        for (int i = 0; i < slots.childCount; i++)
+        {
+            if (slots.GetChild(i).childCount != 0 && slots.GetChild(i).GetChild(0).GetComponent<ItemOnObject>().item.itemName == itemName)
+            {
+                total += slots.GetChild(i).GetChild(0).GetComponent<ItemOnObject>().item.itemValue;
+            }
+        }
+        return total;
+    }
+
+    protected static int Saved(string itemName)
+    {
+        return JsonHelper.FromJson<Item>(PlayerPrefs.GetString("DataInventory")).Where(i => i.itemName == itemName).Sum(i => i.itemValue);
     }
 
     protected static void NoException()

@@ -457,11 +457,11 @@ public partial class GameController : MonoBehaviour
 
     public void androidGGinit()
     {
-
+        SoundManager.Instance.androidGGinit();
     }
     public void androidGGShiPin()
     {
-
+        SoundManager.Instance.androidShipin();
     }
     public void GameW()
     {
@@ -2336,9 +2336,9 @@ public partial class GameController : MonoBehaviour
     }
     public void FindDistance(List<GameObject> AllPoint, int number)
     {
-        int index = 0;
         for (int j = 0; j < number; j++)
         {
+            int index = 0;
             float distance = Vector3.Distance(AllPoint[0].transform.position, PlayerObj.transform.position);
             for (int i = 0; i < AllPoint.Count; i++)
             {

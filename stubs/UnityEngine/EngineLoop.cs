@@ -69,6 +69,11 @@ namespace UnityEngine
 
         internal static AsyncOperation LoadSceneAsync(string name)
         {
+            if (!scenes.ContainsKey(name))
+            {
+                Debug.Log("Scene '" + name + "' couldn't be loaded: it is not in the build");
+                return new AsyncOperation();
+            }
             pendingScene = name;
             pendingLoad = new AsyncOperation();
             return pendingLoad;
@@ -236,7 +241,6 @@ namespace UnityEngine
             Log.Clear();
             QuitRequested = false;
             Time.timeScale = 1;
-            PlayerPrefs.DeleteAll();
         }
 
         internal static void Added(Component c)
