@@ -15,7 +15,7 @@ public static class Program
             {
                 Game.Command(line);
             }
-            catch (ArgumentException e)
+            catch (Exception e)
             {
                 Console.WriteLine(e.Message);
             }

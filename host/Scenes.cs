@@ -98,7 +98,6 @@ public static class Scenes
         Transform hud = Make("HUD", canvas).transform;
         Press("Inventory", hud, gc.ActiveInventoryDlg);
         Press("Craft", hud, gc.CraftPanelActive);
-        Press("Shop", hud, () => gc.InAppHandler("Open"));
         Press("Task", hud, () => gc.TaskDialougFun("Open"));
         Press("Pause", hud, () => gc.GernericFun("Pause"));
         Press("AutoCollect", hud, gc.autocollection);

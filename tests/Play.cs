@@ -21,6 +21,8 @@ public abstract class Play
         SoundManager.StartGameTime = 0;
         FireCampHandler.flag = true;
         TanningRackHandler.flag = true;
+        LoadPlayAreaADs.toogle = false;
+        LoadMainMenuAds.tooglemainmenu = false;
         Game.Boot();
     }
 

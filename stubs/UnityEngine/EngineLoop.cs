@@ -241,6 +241,7 @@ namespace UnityEngine
             Log.Clear();
             QuitRequested = false;
             Time.timeScale = 1;
+            Advertisements.Advertisement.isInitialized = false;
         }
 
         internal static void Added(Component c)
