@@ -33,11 +33,7 @@ public static class Scenes
             Press(name, close);
         }
 
-        mc.LoadingImage = Make<Image>("LoadingImage", canvas, false);
-        mc.LoadingImage.gameObject.AddComponent<LoadingScreenADSMainMenu>();
-        mc.LoadingFill = Make<Image>("LoadingFill", mc.LoadingImage.transform);
-        mc.LoadingFill.fillAmount = 0;
-        mc.HintTextLoading = Label("HintTextLoading", mc.LoadingImage.transform, "");
+        mc.LoadingImage = Loading<LoadingScreenADSMainMenu>(canvas, out mc.LoadingFill, out mc.HintTextLoading);
 
         mc.Graphicdlg = Make("Graphicdlg", canvas, false);
         Transform settings = mc.Graphicdlg.transform;
@@ -153,11 +149,7 @@ public static class Scenes
         }
         gc.NotifcationText = Label("NotifcationText", Make("Notice", gc.ItemCraftNotificationdlg.transform, false).transform, "");
 
-        gc.LoadingImage = Make<Image>("LoadingImage", canvas, false);
-        gc.LoadingImage.gameObject.AddComponent<LoadingScreenADS>();
-        gc.LoadingFill = Make<Image>("LoadingFill", gc.LoadingImage.transform);
-        gc.LoadingFill.fillAmount = 0;
-        gc.HintTextLoading = Label("HintTextLoading", gc.LoadingImage.transform, "");
+        gc.LoadingImage = Loading<LoadingScreenADS>(canvas, out gc.LoadingFill, out gc.HintTextLoading);
 
         gc.StoryPannel = Make("StoryPannel", canvas, false);
         gc.StoryPannelText = Label("StoryPannelText", gc.StoryPannel.transform, "");
@@ -373,6 +365,17 @@ public static class Scenes
             Label("Item Label", Press("Item " + i + ": " + QualityNames[i], dropdown.transform, chosen).transform, QualityNames[i]);
         }
         return dropdown;
+    }
+
+    // The loading screen (inactive), with its ad script, progress fill and hint text.
+    static Image Loading<T>(Transform canvas, out Image fill, out Text hint) where T : Component, new()
+    {
+        Image loading = Make<Image>("LoadingImage", canvas, false);
+        loading.gameObject.AddComponent<T>();
+        fill = Make<Image>("LoadingFill", loading.transform);
+        fill.fillAmount = 0;
+        hint = Label("HintTextLoading", loading.transform, "");
+        return loading;
     }
 
     static GameObject Place(string name, float x, float z)

@@ -60,7 +60,7 @@ namespace UnityEngine
             }
             foreach (Component c in components.GetRange(first, components.Count - first))
             {
-                if (!c.destroyed && c.gameObject.activeInHierarchy)
+                if (!c.destroyed && !c.awoken && c.gameObject.activeInHierarchy)
                 {
                     Enable(c);
                 }
