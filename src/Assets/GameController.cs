@@ -69,7 +69,7 @@ public partial class GameController : MonoBehaviour
     public GameObject MiniMapArrowTutorial, JumpArrowTutorial, InvArrowTutorial, ConArrowTutorial;
     public GameObject CraftDlg, InappDialoug, TaskDlg, TaskDoneDlg, RateUsDialoug, ItemCraftNotificationdlg, Fadebackground, HelpDialoug, PasueDlg;
     public GameObject WoodsParent, FibersParent, StonesParent;
-    public List<GameObject> WoodList, StoneList, FiberList;
+    List<GameObject> WoodList, StoneList, FiberList;
     public List<Transform> distance_list;
     bool taskdoneshown;
     void Awake()

@@ -25,8 +25,6 @@ namespace UnityEngine
         public void Play(string stateName) => state = stateName;
         public void SetInteger(string name, int value) => parameters[name] = value;
         public void SetFloat(string name, float value) => parameters[name] = value;
-        public int GetInteger(string name) => (int)parameters.GetValueOrDefault(name);
-        public float GetFloat(string name) => parameters.GetValueOrDefault(name);
     }
 
     public class Camera : Behaviour

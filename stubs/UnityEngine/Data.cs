@@ -172,7 +172,6 @@ namespace UnityEngine
         }
 
         public void SetTexture(string name, Texture value) => textures[name] = value;
-        public Texture GetTexture(string name) => textures.GetValueOrDefault(name);
         public void SetFloat(string name, float value) => floats[name] = value;
         public float GetFloat(string name) => floats.GetValueOrDefault(name);
     }
