@@ -5,8 +5,6 @@ using Xunit;
 
 public class CraftingTests : Play
 {
-    static GameObject Notice(GameController game, int index) => game.ItemCraftNotificationdlg.transform.GetChild(index).gameObject;
-
     [Theory]
     [InlineData("Axe", 5, "AxeHave", new[] { 45, 5, 43, 3, 38, 2 })]
     [InlineData("PickAxe", 6, "PickAxeHave", new[] { 45, 3, 43, 5, 38, 2 })]

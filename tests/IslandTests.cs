@@ -5,8 +5,6 @@ using Xunit;
 
 public class IslandTests : Play
 {
-    static GameObject Notice(GameController game, int index) => game.ItemCraftNotificationdlg.transform.GetChild(index).gameObject;
-
     [Fact]
     public void CampfireCooksMeatAcrossARestart()
     {

@@ -79,6 +79,11 @@ public abstract class Play
         return total;
     }
 
+    protected static GameObject Notice(GameController game, int index)
+    {
+        return game.ItemCraftNotificationdlg.transform.GetChild(index).gameObject;
+    }
+
     protected static int Saved(string itemName)
     {
         return JsonHelper.FromJson<Item>(PlayerPrefs.GetString("DataInventory")).Where(i => i.itemName == itemName).Sum(i => i.itemValue);

@@ -47,18 +47,13 @@ public class Inventory : MonoBehaviour
 
     public bool checkIfItemAllreadyExist(int itemID, int itemValue)
     {
-        Transform slots = transform.GetChild(1);
-        for (int i = 0; i < slots.childCount; i++)
+        foreach (ItemOnObject itemObject in itemObjects())
         {
-            if (slots.GetChild(i).childCount != 0)
+            if (itemObject.item.itemID == itemID)
             {
-                Item item = slots.GetChild(i).GetChild(0).GetComponent<ItemOnObject>().item;
-                if (item.itemID == itemID)
-                {
-                    item.itemValue += itemValue;
-                    stackableSettings();
-                    return true;
-                }
+                itemObject.item.itemValue += itemValue;
+                stackableSettings();
+                return true;
             }
         }
         return false;
@@ -72,28 +67,30 @@ public class Inventory : MonoBehaviour
 
     void refreshItemList()
     {
-        ItemsInInventory.Clear();
-        Transform slots = transform.GetChild(1);
-        for (int i = 0; i < slots.childCount; i++)
-        {
-            if (slots.GetChild(i).childCount != 0)
-            {
-                ItemsInInventory.Add(slots.GetChild(i).GetChild(0).GetComponent<ItemOnObject>().item);
-            }
-        }
+        ItemsInInventory = itemObjects().ConvertAll(itemObject => itemObject.item);
     }
 
     public void stackableSettings()
     {
+        foreach (ItemOnObject itemObject in itemObjects())
+        {
+            itemObject.transform.GetChild(1).gameObject.SetActive(itemObject.item.itemValue > 1);
+        }
+    }
+
+    // The item objects in the slots that hold one.
+    List<ItemOnObject> itemObjects()
+    {
+        List<ItemOnObject> found = new List<ItemOnObject>();
         Transform slots = transform.GetChild(1);
         for (int i = 0; i < slots.childCount; i++)
         {
             if (slots.GetChild(i).childCount != 0)
             {
-                Transform itemObject = slots.GetChild(i).GetChild(0);
-                itemObject.GetChild(1).gameObject.SetActive(itemObject.GetComponent<ItemOnObject>().item.itemValue > 1);
+                found.Add(slots.GetChild(i).GetChild(0).GetComponent<ItemOnObject>());
             }
         }
+        return found;
     }
 
     public void updateDataBaseStroage()
