@@ -341,18 +341,9 @@ namespace UnityEngine
 
         static void DestroyNow(Object obj)
         {
-            if (obj.destroyed)
+            GameObject go = (GameObject)obj;
+            if (go.destroyed)
             {
-                return;
-            }
-            GameObject go = obj as GameObject;
-            if (go == null)
-            {
-                Component c = (Component)obj;
-                c.destroyed = true;
-                c.gameObject.components.Remove(c);
-                components.Remove(c);
-                Forget(c);
                 return;
             }
             foreach (Transform child in go.transform.children.ToArray())
@@ -366,14 +357,9 @@ namespace UnityEngine
             {
                 c.destroyed = true;
                 components.Remove(c);
-                Forget(c);
+                coroutines.RemoveAll(co => co.owner == c);
+                invokes.RemoveAll(i => i.owner == c);
             }
-        }
-
-        static void Forget(Component c)
-        {
-            coroutines.RemoveAll(co => co.owner == c);
-            invokes.RemoveAll(i => i.owner == c);
         }
     }
 }

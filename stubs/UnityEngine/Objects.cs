@@ -29,7 +29,7 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (Component c in EngineLoop.components.ToArray())
+            foreach (Component c in EngineLoop.components)
             {
                 if (c is T t && !c.destroyed && c.gameObject.activeInHierarchy)
                 {
