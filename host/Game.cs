@@ -42,6 +42,9 @@ public static class Game
             case "key":
                 EngineLoop.PressKey(Enum.Parse<KeyCode>(arg, true));
                 break;
+            case "mouse":
+                EngineLoop.PressMouse(int.Parse(arg));
+                break;
             case "goto":
                 GameObject player = GameObject.FindGameObjectWithTag("Player");
                 GameObject target = Find(arg);
@@ -63,7 +66,7 @@ public static class Game
             case "":
                 break;
             default:
-                Console.WriteLine("commands: tap NAME, set NAME VALUE, key KEY, goto NAME, wait SECONDS, look, quit");
+                Console.WriteLine("commands: tap NAME, set NAME VALUE, key KEY, mouse N, goto NAME, wait SECONDS, look, quit");
                 break;
         }
         EngineLoop.Frame();

@@ -180,6 +180,7 @@ public static class Scenes
         gc.HelpDialoug = Make("HelpDialoug", canvas, false);
         gc.HelpImage = Make<Image>("HelpImage", gc.HelpDialoug.transform);
         gc.HelpText = Label("HelpText", gc.HelpDialoug.transform, "");
+        Press("HelpClose", gc.HelpDialoug.transform, () => gc.HelpDialoug.SetActive(false));
 
         gc.TaskDoneDlg = Make("TaskDoneDlg", canvas, false);
         Press("TaskDone", gc.TaskDoneDlg.transform, () => gc.GernericFun("TaskDone"));
@@ -300,7 +301,7 @@ public static class Scenes
         Press("Cook", pickup.transform, campfire.CookedItem).gameObject.SetActive(false);
         Press("Tan", pickup.transform, rack.CookedItem).gameObject.SetActive(false);
 
-        gc.WoodsParent = Resource("Wood", 10, 30, 20, 50);
+        gc.WoodsParent = Resource("Wood", 10, 30, 20, 50, 40, 60);
         gc.FibersParent = Resource("Fiber", -10, -30, -50);
         gc.StonesParent = Resource("Stone", 15, 35, 55);
 

@@ -34,34 +34,33 @@ public class AdTests : Play
     }
 
     [Fact]
-    public void LoadingScreensShowOneAdEachOpeningFromMissionFive()
+    public void LoadingScreensShowOneAdEachFromMissionFive()
     {
-        MainMenuController menu = Find<MainMenuController>();
-        menu.LoadingImage.gameObject.SetActive(true);
-        Do("wait 1");
+        PlayerPrefs.SetInt("Mission", 3);
+        Do("tap LoadGame", "wait 0.85");
+        Assert.True(Find<MainMenuController>().LoadingImage.gameObject.activeSelf);
+        Assert.InRange(Find<MainMenuController>().LoadingFill.fillAmount, 0.8f, 0.99f);
         Assert.Equal(1, Logged("Advertisement.Show"));
 
-        GameController game = LoadGame(4);
-        game.LoadingImage.gameObject.SetActive(true);
-        Do("wait 1");
-        Assert.Equal(1, Logged("Advertisement.Show"));
-
-        Restart();
-        game = LoadGame(5);
-        for (int opening = 0; opening < 2; opening++)
+        foreach (int mission in new[] { 4, 5 })
         {
-            game.LoadingImage.gameObject.SetActive(false);
-            game.LoadingImage.gameObject.SetActive(true);
-            Do("wait 2");
+            Do("wait 0.2");
+            GameController game = Find<GameController>();
+            game.OpenTaskDone();
+            Do("tap TaskDone", "wait 2.5");
+            Assert.True(game.LoadingImage.gameObject.activeSelf);
+            Assert.StartsWith("提示", game.HintTextLoading.text);
+            Assert.Equal(mission == 5 ? 2 : 1, Logged("Advertisement.Show"));
+            Do("wait 0.5");
+            Assert.Equal(mission, PlayerPrefs.GetInt("Mission"));
+            Assert.NotSame(game, Find<GameController>());
         }
-        Assert.Equal(2, Logged("Advertisement.Show"));
 
         PlayerPrefs.SetInt("ADSUNLOCK", 1);
         Restart();
-        game = LoadGame(5);
-        game.LoadingImage.gameObject.SetActive(true);
-        game.GernericFun("Pause");
-        Do("wait 2");
+        Do("tap LoadGame", "wait 1", "tap Pause", "tap Resume");
+        Find<GameController>().OpenTaskDone();
+        Do("tap TaskDone", "wait 3");
         Assert.Equal(0, Logged("Advertisement.Show"));
     }
 }

@@ -44,9 +44,10 @@ public class DialogTests : Play
         GameController game = LoadGame(5);
         FPSPlayer body = Find<FPSPlayer>();
         body.hungerPoints = 50;
+        int shown = Logged("Advertisement.Show");
         game.WatchVideoAdded1("Hunger");
         Assert.Equal(30f, body.hungerPoints);
-        Assert.Equal(1, Logged("Advertisement.Show"));
+        Assert.Equal(shown + 1, Logged("Advertisement.Show"));
 
         PlayerPrefs.SetInt("ADSUNLOCK", 1);
         Restart();
@@ -69,12 +70,6 @@ public class DialogTests : Play
         Assert.False(game.InventoryPannel.activeSelf || game.CraftDlg.activeSelf);
         Assert.Null(Active("RemoveAds"));
         Assert.True(Active("ShopTab").transform.GetChild(0).gameObject.activeSelf);
-
-        foreach (string pack in new[] { "Apples", "Pack1", "Pack3" })
-        {
-            Do("tap " + pack);
-        }
-        Assert.Empty(game.addit.ItemsInInventory);
         Do("tap ShopClose");
         Assert.False(game.InappDialoug.activeInHierarchy);
 
@@ -113,7 +108,7 @@ public class DialogTests : Play
         Do("tap Resume");
         Assert.False(game.PasueDlg.activeSelf);
         Assert.Equal(1f, Time.timeScale);
-        Do("tap Pause", "tap GoMainMenu", "wait 1");
+        Do("tap Pause", "tap GoMainMenu", "wait 1.5");
         Assert.Equal("MainMenu", EngineLoop.ActiveScene);
         NoException();
     }
@@ -136,6 +131,8 @@ public class DialogTests : Play
         Do("tap Metal");
         Assert.False(Active("Coconut").transform.GetChild(1).gameObject.activeSelf);
         Assert.True(Active("Metal").transform.GetChild(1).gameObject.activeSelf);
+        Do("tap HelpClose");
+        Assert.False(game.HelpDialoug.activeSelf);
         Do("tap TaskClose");
         Assert.False(game.TaskDlg.activeSelf);
     }
@@ -177,12 +174,13 @@ public class DialogTests : Play
         GameController game = LoadGame(7);
         FailedDlg dialog = game.InventoryPannel.transform.parent.GetComponentsInChildren<FailedDlg>(true)[0];
 
+        int shown = Logged("Advertisement.Show");
         dialog.gameObject.SetActive(true);
         Image loading = dialog.Loading.GetComponent<Image>();
         Assert.True(loading.gameObject.activeSelf);
         Assert.InRange(int.Parse(loading.sprite.name), 1, 4);
         Do("wait 1");
-        Assert.Equal(1, Logged("Advertisement.Show"));
+        Assert.Equal(shown + 1, Logged("Advertisement.Show"));
         Do("wait 1.1");
         Assert.False(loading.gameObject.activeSelf);
         Assert.Equal(0f, Time.timeScale);

@@ -27,7 +27,7 @@ public class InventoryTests : Play
     }
 
     [Fact]
-    public void FullInventoryShowsTheNotice()
+    public void FullInventoryShowsTheNoticeUntilASlotIsFreed()
     {
         GameController game = LoadGame(5, 36, 1, 37, 1, 38, 1, 39, 1, 40, 1, 41, 1, 42, 1, 43, 1, 44, 1, 45, 1, 46, 1, 47, 1);
 
@@ -39,6 +39,11 @@ public class InventoryTests : Play
         Assert.Equal("背包已满....!", game.NotifcationText.text);
         Assert.True(game.ItemCraftNotificationdlg.transform.GetChild(7).gameObject.activeSelf);
         Do("wait 2.1");
+        Assert.False(game.ItemCraftNotificationdlg.activeSelf);
+
+        Do("tap Wood", "tap Delete");
+        game.additeminventory(49, 1);
+        Assert.Equal(1, Count("CookedMeat"));
         Assert.False(game.ItemCraftNotificationdlg.activeSelf);
     }
 
@@ -74,12 +79,19 @@ public class InventoryTests : Play
     }
 
     [Fact]
-    public void ConsumingWhenFullAndHealthyKeepsTheItem()
+    public void ConsumingWhenFullAndHealthyKeepsTheItemUntilHungerAndThirstRise()
     {
-        LoadGame(5, 36, 3, 37, 1);
+        LoadGame(5, 36, 3, 37, 2, 49, 2);
 
+        Do("tap Apple", "tap Consume", "tap Coconut", "tap Consume", "tap CookedMeat", "tap Consume");
+        Assert.Equal((3, 2, 2), (Count("Apple"), Count("Coconut"), Count("CookedMeat")));
+
+        Do("wait 120");
+        FPSPlayer body = Find<FPSPlayer>();
+        Assert.Equal((24f, 24f, 100f), (body.hungerPoints, body.thirstPoints, body.hitPoints));
         Do("tap Apple", "tap Consume", "tap Coconut", "tap Consume");
-
-        Assert.Equal((3, 1), (Count("Apple"), Count("Coconut")));
+        Assert.Equal((19f, 19f), (body.hungerPoints, body.thirstPoints));
+        Do("tap CookedMeat", "tap Consume");
+        Assert.Equal((2, 1, 1), (Count("Apple"), Count("Coconut"), Count("CookedMeat")));
     }
 }

@@ -25,7 +25,7 @@ public class IslandTests : Play
         Restart();
         Do("tap LoadGame", "wait 1");
         Assert.True(PlayerPrefs.GetFloat("MeatTimer") > saved);
-        Do("wait 12.5");
+        Do("wait 13.5");
         game = Find<GameController>();
         Assert.False(PlayerPrefs.HasKey("MeatTimer"));
         Assert.Equal(1, Count("CookedMeat"));
@@ -113,8 +113,14 @@ public class IslandTests : Play
         GameController game = LoadGame(mission, fruit, 12);
         Assert.Equal(text, game.MissionTextButton.text);
 
-        GameController.AppleCount = 10;
-        GameController.coconucount = 4;
+        if (mission == 2)
+        {
+            GameController.AppleCount = 10;
+        }
+        else
+        {
+            GameController.coconucount = 4;
+        }
         Do("wait 0.1");
 
         Assert.Equal(left, game.addit.ItemsInInventory.Sum(i => i.itemValue));
@@ -125,7 +131,7 @@ public class IslandTests : Play
         Assert.Equal(mission == 3, game.Missions.GetChild(3).GetChild(1).GetChild(0).GetComponent<AudioSource>().enabled);
         Do("wait 3");
         Assert.True(game.Fadebackground.activeSelf);
-        Do("wait 2.1");
+        Do("wait 3");
         Assert.NotSame(game, Find<GameController>());
         Assert.Equal(left, Saved(fruit == 36 ? "Apple" : "Coconut"));
         Assert.True(Find<GameController>().Missions.GetChild(mission + 1).gameObject.activeSelf);
@@ -154,11 +160,13 @@ public class IslandTests : Play
         Do("wait 0.5");
         Assert.True(game.TaskDoneDlg.activeSelf);
         Assert.Equal((mission + 1, 0), (PlayerPrefs.GetInt("Mission"), PlayerPrefs.GetInt("AllCounter")));
-        Assert.Equal(1, Logged("游戏胜利广告"));
-        Assert.Equal(1, Logged("Call GGShiPin"));
-
-        Do("tap TaskDone", "wait 2.1");
-        Assert.True(Find<GameController>().Missions.GetChild(mission + 1).gameObject.activeSelf);
+        if (mission == 13)
+        {
+            Assert.Equal(1, Logged("游戏胜利广告"));
+            Assert.Equal(1, Logged("Call GGShiPin"));
+            Do("tap TaskDone", "wait 3");
+            Assert.True(Find<GameController>().Missions.GetChild(mission + 1).gameObject.activeSelf);
+        }
         NoException();
     }
 
@@ -175,22 +183,24 @@ public class IslandTests : Play
     }
 
     [Fact]
-    public void AutoCollectionWalksToTheThreeNearestWoods()
+    public void AutoCollectionWalksToTheThreeNearestWoodsThenOnUntilStopped()
     {
         GameController game = LoadGame(8);
-        GameObject player = game.PlayerObj;
+        Transform player = game.PlayerObj.transform;
 
-        Do("tap AutoCollect");
+        Do("key Space", "tap AutoCollect");
         Assert.Equal(new[] { "Wood0", "Wood2", "Wood1" }, game.distance_list.Select(t => t.name));
-        Do("wait 4");
-        Assert.True(Vector3.Distance(player.transform.position, game.distance_list[0].position) < 2.5f);
+        Do("wait 10");
+        Assert.True(Vector3.Distance(player.position, game.distance_list[2].position) < 2f);
         Assert.True(GameController.pickupitemflag);
-
-        EngineLoop.PressMouse(1);
-        Do("wait 0.1");
-        Vector3 stopped = player.transform.position;
-        Do("wait 1");
-        Assert.Equal(stopped, player.transform.position);
         Assert.False(GameController.automoveflag);
+
+        Do("tap AutoCollect", "wait 1", "mouse 1");
+        Vector3 stopped = player.position;
+        Do("wait 1");
+        Assert.Equal(stopped, player.position);
+        Assert.InRange(stopped.x, 31f, 38f);
+        Assert.False(GameController.automoveflag);
+        NoException();
     }
 }

@@ -7,6 +7,10 @@ public class MenuTests : Play
 {
     static MainMenuController Menu => Find<MainMenuController>();
 
+    static int MinutesToMidnight => 24 * 60 - (int)DateTime.Now.TimeOfDay.TotalMinutes;
+
+    static int TimerMinutes => (int)(Find<TimeCounter>().Hours * 60 + Find<TimeCounter>().Minutes);
+
     [Fact]
     public void NewGameDeletesTheSaveAndLoadsMissionZero()
     {
@@ -139,6 +143,7 @@ public class MenuTests : Play
         Do("tap SpinRun");
         Assert.False(Menu.DailyRewardButton.interactable);
         Assert.Equal(DateTime.Now.Day, PlayerPrefs.GetInt("currentdate"));
+        Assert.Equal(MinutesToMidnight, TimerMinutes);
         Do("wait 1");
         Assert.False(PlayerPrefs.HasKey("SpinValue"));
         Do("wait 1.5");
@@ -149,12 +154,17 @@ public class MenuTests : Play
 
         Restart();
         Assert.True(Find<TimeCounter>().check);
+        Assert.Equal(MinutesToMidnight, TimerMinutes);
         Assert.False(Menu.DailyRewardButton.interactable);
 
         Do("tap LoadGame", "wait 1");
         string[] prizes = { "Apple", "Meat", "Coconut", "Wood", "Stone", "Metal" };
         Assert.Contains(Find<Inventory>().ItemsInInventory, item => item.itemName == prizes[won - 1]);
         Assert.False(PlayerPrefs.HasKey("SpinValue"));
+
+        PlayerPrefs.SetInt("currentdate", DateTime.Now.Day % 28 + 1);
+        Restart();
+        Assert.True(Menu.DailyRewardButton.interactable);
     }
 
     [Fact]

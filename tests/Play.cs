@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -12,17 +13,27 @@ public abstract class Play
         Restart();
     }
 
-    // Quits and starts the game again, keeping what it saved.
+    // Quits and starts the game again, keeping what it saved: every static of the game's scripts goes
+    // back to the value a new process starts with (its type's default, or the few set true below).
     protected static void Restart()
     {
         EngineLoop.Reset();
-        SoundManager.GGTime = 0;
-        SoundManager.GGRepeat = 0;
-        SoundManager.StartGameTime = 0;
-        FireCampHandler.flag = true;
-        TanningRackHandler.flag = true;
-        LoadPlayAreaADs.toogle = false;
-        LoadMainMenuAds.tooglemainmenu = false;
+        foreach (System.Type type in typeof(GameController).Assembly.GetTypes())
+        {
+            foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+            {
+                if (!field.IsLiteral && !field.IsInitOnly)
+                {
+                    field.SetValue(null, field.FieldType.IsValueType ? System.Activator.CreateInstance(field.FieldType) : null);
+                }
+            }
+        }
+        foreach (System.Type handler in new[] { typeof(FireCampHandler), typeof(TanningRackHandler) })
+        {
+            handler.GetField("flag").SetValue(null, true);
+            handler.GetField("Buttonflag", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, true);
+        }
+        GameController.dailyrewardflg = true;
         Game.Boot();
     }
 

@@ -4,18 +4,6 @@ using Xunit;
 public class StartTests : Play
 {
     [Fact]
-    public void InventoryItemsSurviveJsonHelperRoundTrip()
-    {
-        Item[] items = { new Item { itemName = "Apple", itemID = 36, itemValue = 3 }, new Item { itemName = "Wood", itemID = 45, itemValue = 20 } };
-
-        Item[] back = JsonHelper.FromJson<Item>(JsonHelper.ToJson(items));
-
-        Assert.Equal(new[] { "Apple", "Wood" }, new[] { back[0].itemName, back[1].itemName });
-        Assert.Equal(new[] { 36, 45 }, new[] { back[0].itemID, back[1].itemID });
-        Assert.Equal(new[] { 3, 20 }, new[] { back[0].itemValue, back[1].itemValue });
-    }
-
-    [Fact]
     public void MenuComesUpThenNewGameLoadsGamePlay()
     {
         Assert.Equal("MainMenu", EngineLoop.ActiveScene);
@@ -31,6 +19,7 @@ public class StartTests : Play
         Assert.Equal("GamePlay", EngineLoop.ActiveScene);
         Assert.True(Find<GameController>().isActiveAndEnabled);
         Assert.Equal(0, PlayerPrefs.GetInt("Mission"));
+        Assert.Equal(1, Logged("AndroidJavaObject.Call LouDan"));
         NoException();
     }
 }

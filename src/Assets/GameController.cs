@@ -239,6 +239,9 @@ public partial class GameController : MonoBehaviour
 
     public void androidLouDan()
     {
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        currentActivity.Call("LouDan");
     }
     public void ZhiFuPay(string PayID)
     {

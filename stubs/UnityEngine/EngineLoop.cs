@@ -25,6 +25,7 @@ namespace UnityEngine
         internal static readonly HashSet<int> down = new HashSet<int>();
         static AsyncOperation pendingLoad;
         static string pendingScene;
+        static int loadFrame;
         static bool endOfFrame;
 
         public static readonly List<string> Log = new List<string>();
@@ -76,6 +77,7 @@ namespace UnityEngine
             }
             pendingScene = name;
             pendingLoad = new AsyncOperation();
+            loadFrame = frame;
             return pendingLoad;
         }
 
@@ -87,7 +89,12 @@ namespace UnityEngine
             down.Clear();
             down.UnionWith(pressed);
             pressed.Clear();
+            // A load's progress rises to 0.9 over 0.9 s of frames; then the new scene replaces the old.
             if (pendingScene != null)
+            {
+                pendingLoad.progress = Math.Min(0.9f, (frame - loadFrame) / 60f);
+            }
+            if (pendingScene != null && frame - loadFrame >= 54)
             {
                 string name = pendingScene;
                 AsyncOperation op = pendingLoad;

@@ -534,7 +534,7 @@ public partial class MainMenuController : MonoBehaviour
             string[] parts = System.DateTime.Now.TimeOfDay.ToString().Split(':');
             int hour = System.Convert.ToInt32(parts[0]);
             int min = System.Convert.ToInt32(parts[1]);
-            Timeobj.Hours = 24 - hour;
+            Timeobj.Hours = 23 - hour;
             Timeobj.Minutes = 60 - min;
             Timeobj.Seconds = 0;
             Timeobj.StartTime();

@@ -19,6 +19,7 @@ public class TimeCounter : MonoBehaviour
             Hours = 0;
             Minutes = 0;
             Seconds = 0;
+            GameObject.FindObjectOfType<MainMenuController>().DailyRewardButton.interactable = true;
         }
         else if (GameObject.FindObjectOfType<MainMenuController>().DailyRewardButton.interactable != true)
         {
@@ -27,7 +28,7 @@ public class TimeCounter : MonoBehaviour
             string[] parts = System.DateTime.Now.TimeOfDay.ToString().Split(':');
             int hour = System.Convert.ToInt32(parts[0]);
             int min = System.Convert.ToInt32(parts[1]);
-            Hours = 24 - hour;
+            Hours = 23 - hour;
             Minutes = 60 - min;
         }
         else

@@ -18,7 +18,7 @@ public class AutoMove : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (Input.GetKeyDown(KeyCode.Space)|| GameController.automoveflag)
+        if ((Input.GetKeyDown(KeyCode.Space)|| GameController.automoveflag) && i < gamecontroller.distance_list.Count)
         {
             nav.enabled = true;
             myrotate = true;
@@ -28,17 +28,21 @@ public class AutoMove : MonoBehaviour
         }
         if (Input.GetMouseButtonDown(1))
         {
-            nav.enabled = false;
-            walk.Play("UnarmedIdle");
-            gameObject.GetComponent<NavMeshObstacle>().enabled = true;
-            myrotate = false;
-            GameController.automoveflag = false;
-            flag = false;
+            StopMove();
         }
         if (flag)
         {
             test();
         }
+    }
+    void StopMove()
+    {
+        nav.enabled = false;
+        walk.Play("UnarmedIdle");
+        gameObject.GetComponent<NavMeshObstacle>().enabled = true;
+        myrotate = false;
+        GameController.automoveflag = false;
+        flag = false;
     }
     public void test()
     {
@@ -57,6 +61,11 @@ public class AutoMove : MonoBehaviour
         {
             GameController.pickupitemflag = true;
             i++;
+            if (i == gamecontroller.distance_list.Count)
+            {
+                StopMove();
+                return;
+            }
         }
         walk.SetFloat("ForwardSpeed", 1);
         walk.SetFloat("MoveY", 1);

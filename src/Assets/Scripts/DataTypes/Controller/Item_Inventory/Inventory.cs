@@ -6,7 +6,8 @@ public class Inventory : MonoBehaviour
 {
     public int width;
     public int height;
-    public List<Item> ItemsInInventory = new List<Item>();
+    // The items in the slots at this moment.
+    public List<Item> ItemsInInventory => itemObjects().ConvertAll(itemObject => itemObject.item);
     private ItemDataBaseList itemDatabase;
 
     void Awake()
@@ -18,12 +19,11 @@ public class Inventory : MonoBehaviour
             {
                 addItemToInventory(item.itemID, item.itemValue);
             }
-            refreshItemList();
             stackableSettings();
         }
     }
 
-    public GameObject addItemToInventory(int id, int value)
+    public void addItemToInventory(int id, int value)
     {
         Transform slots = transform.GetChild(1);
         for (int i = 0; i < slots.childCount; i++)
@@ -39,10 +39,9 @@ public class Inventory : MonoBehaviour
                 itemObject.AddComponent<ConsumeItem>().item = item;
                 itemObject.AddComponent<DragItem>();
                 itemObject.transform.SetParent(slots.GetChild(i));
-                return itemObject;
+                return;
             }
         }
-        return null;
     }
 
     public bool checkIfItemAllreadyExist(int itemID, int itemValue)
@@ -61,13 +60,7 @@ public class Inventory : MonoBehaviour
 
     public void updateItemList()
     {
-        refreshItemList();
         updateDataBaseStroage();
-    }
-
-    void refreshItemList()
-    {
-        ItemsInInventory = itemObjects().ConvertAll(itemObject => itemObject.item);
     }
 
     public void stackableSettings()
