@@ -4,13 +4,12 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 
 // Builds in code the objects that the scripts look up in the "MainMenu" and "GamePlay" scenes
-// (../shared/scenes.md) and wires each button as the scene would.
+// and wires each button as the scene would.
 public static class Scenes
 {
     static readonly string[] QualityNames = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
     static readonly string[] Crafts = { "Axe", "PickAxe", "Knife", "StorageBox", "Shelter", "Campfire", "Rope", "WoodBoard", "Bow", "TanningRack", "ThickClothes", "Clothes", "Boat" };
     static readonly string[] Notices = { "材料不足....!", "你已经有这个工具....!", "已经建造....!", "制作完成....!", "肉已煮熟....!", "皮革已制成....!", "先完成关卡....!" };
-    static readonly string[] Packs = { "Apples", "Coconut1", "Coconut2", "Pack1", "Woods", "Stones", "Fibers", "Pack2", "Metals", "CookedMeats", "RawHides", "Pack3" };
     static readonly string[] Hints = { "Apple", "Coconut", "Fiber", "Metal", "Stone", "Wood" };
 
     public static void MainMenu()
@@ -63,7 +62,6 @@ public static class Scenes
         mc.ModelDaily = Make("ModelDaily", canvas, false);
 
         mc.BirdSound = Make("BirdSound", null);
-        mc.BirdSound.AddComponent<AudioSource>();
     }
 
     public static void GamePlay()
@@ -130,10 +128,6 @@ public static class Scenes
         gc.InappDialoug.AddComponent<Image>();
         Transform shop = gc.InappDialoug.transform;
         Press("RemoveAds", shop);
-        foreach (string pack in Packs)
-        {
-            Press(pack, shop);
-        }
         Press("VideoHunger", shop, () => gc.WatchVideoAdded("Hunger"));
         Press("VideoHealth", shop, () => gc.WatchVideoAdded("Health"));
         Press("VideoRawhide", shop, () => gc.WatchVideoAdded("Rawhide"));
@@ -318,7 +312,6 @@ public static class Scenes
         gc.Env = Make("Env", null, false);
         gc.Canvess = Make("Canvess", null, false);
         gc.AudioBirdVoice = Make("AudioBirdVoice", null, false);
-        gc.AudioBirdVoice.AddComponent<AudioSource>();
     }
 
     static GameObject Make(string name, Transform parent, bool active = true)

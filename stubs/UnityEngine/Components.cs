@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: audio, animation, camera, physics and navigation components.
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -19,12 +18,17 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, float> parameters = new Dictionary<string, float>();
         public string state;
 
         public void Play(string stateName) => state = stateName;
-        public void SetInteger(string name, int value) => parameters[name] = value;
-        public void SetFloat(string name, float value) => parameters[name] = value;
+
+        public void SetInteger(string name, int value)
+        {
+        }
+
+        public void SetFloat(string name, float value)
+        {
+        }
     }
 
     public class Camera : Behaviour

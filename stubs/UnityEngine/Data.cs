@@ -164,14 +164,16 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        readonly Dictionary<string, Texture> textures = new Dictionary<string, Texture>();
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 
         public Material(Shader shader)
         {
         }
 
-        public void SetTexture(string name, Texture value) => textures[name] = value;
+        public void SetTexture(string name, Texture value)
+        {
+        }
+
         public void SetFloat(string name, float value) => floats[name] = value;
         public float GetFloat(string name) => floats.GetValueOrDefault(name);
     }

@@ -155,7 +155,7 @@ namespace UnityEngine
             destroys.Clear();
         }
 
-        public static void RunFrames(int count)
+        static void RunFrames(int count)
         {
             for (int i = 0; i < count && !QuitRequested; i++)
             {

@@ -23,8 +23,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target is Component c ? c.gameObject : (GameObject)target;
-            go.transform.root.gameObject.kept = true;
+            ((GameObject)target).kept = true;
         }
 
         public static T FindObjectOfType<T>() where T : Object
@@ -48,10 +47,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public Transform transform { get; }
         public GameObject gameObject => this;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name)
         {
@@ -130,14 +125,9 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
-        public string tag => gameObject.tag;
         internal bool awoken, started;
 
-        public override string name
-        {
-            get { return gameObject.name; }
-            set { gameObject.name = value; }
-        }
+        public override string name => gameObject.name;
 
         public T GetComponent<T>()
         {
@@ -182,13 +172,8 @@ namespace UnityEngine
         Transform parentTransform;
         Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
-        public Vector3 forward = new Vector3(0, 0, 1);
 
-        public Transform parent
-        {
-            get { return parentTransform; }
-            set { SetParent(value); }
-        }
+        public Transform parent => parentTransform;
 
         public Transform root => parentTransform == null ? this : parentTransform.root;
         public int childCount => children.Count;
@@ -213,13 +198,9 @@ namespace UnityEngine
             return children[index];
         }
 
+        // Rotation is not modelled: nothing reads where an object faces.
         public void LookAt(Transform target)
         {
-            Vector3 d = target.position - position;
-            if (d.magnitude > 0)
-            {
-                forward = d / d.magnitude;
-            }
         }
     }
 

@@ -25,7 +25,6 @@ namespace UnityEngine
     public enum NetworkReachability
     {
         NotReachable,
-        ReachableViaCarrierDataNetwork,
         ReachableViaLocalAreaNetwork
     }
 
@@ -75,16 +74,13 @@ namespace UnityEngine
 
     public class AndroidJavaObject
     {
-        readonly string className;
-
         public AndroidJavaObject(string className)
         {
-            this.className = className;
         }
 
         public T GetStatic<T>(string fieldName) where T : AndroidJavaObject
         {
-            return (T)new AndroidJavaObject(className + "." + fieldName);
+            return (T)new AndroidJavaObject(fieldName);
         }
 
         public void Call(string methodName, params object[] args)

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: its UI, event and event-system APIs.
-using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
 
@@ -34,14 +33,7 @@ namespace UnityEngine.Events
         {
             foreach (UnityAction<T> call in listeners.ToArray())
             {
-                try
-                {
-                    call(arg);
-                }
-                catch (Exception e)
-                {
-                    Debug.LogException(e);
-                }
+                call(arg);
             }
         }
     }
@@ -98,7 +90,6 @@ namespace UnityEngine.UI
     public class Slider : Behaviour
     {
         float current;
-        public float minValue = 0f, maxValue = 1f;
         public UnityEvent<float> onValueChanged { get; } = new UnityEvent<float>();
 
         public float value
@@ -106,7 +97,7 @@ namespace UnityEngine.UI
             get { return current; }
             set
             {
-                float v = Math.Clamp(value, minValue, maxValue);
+                float v = Mathf.Clamp01(value);
                 if (v != current)
                 {
                     current = v;
