@@ -96,16 +96,18 @@ public class CraftingTests : Play
     }
 
     [Theory]
-    [InlineData("Rope", 9, 42, new[] { 38, 3, 42, 4 })]
-    [InlineData("ThickClothes", 21, 44, new[] { 39, 3, 38, 2, 44, 4 })]
-    public void TheFifthRopeOrThickClothesEndsItsMission(string recipe, int mission, int resultId, int[] materials)
+    [InlineData("Rope", 9, 42, new[] { 38, 3, 42, 4 }, 5)]
+    [InlineData("ThickClothes", 21, 44, new[] { 39, 3, 38, 2, 44, 4 }, 5)]
+    [InlineData("Rope", 9, 42, new[] { 38, 2, 42, 4 }, 4)]
+    [InlineData("Rope", 21, 44, new[] { 39, 3, 38, 3, 44, 4 }, 4)]
+    public void TheFifthRopeOrThickClothesEndsItsMission(string recipe, int mission, int resultId, int[] materials, int made)
     {
         GameController game = LoadGame(mission, materials);
 
         Do("tap Craft", "tap " + recipe, "tap CraftItemButton", "wait 2");
 
-        Assert.Equal(mission + 1, PlayerPrefs.GetInt("Mission"));
-        Assert.True(game.TaskDoneDlg.activeSelf);
-        Assert.Equal(5, game.addit.ItemsInInventory.Where(i => i.itemID == resultId).Sum(i => i.itemValue));
+        Assert.Equal(mission + made - 4, PlayerPrefs.GetInt("Mission"));
+        Assert.Equal(made == 5, game.TaskDoneDlg.activeSelf);
+        Assert.Equal(made, game.addit.ItemsInInventory.Where(i => i.itemID == resultId).Sum(i => i.itemValue));
     }
 }

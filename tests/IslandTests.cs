@@ -201,6 +201,9 @@ public class IslandTests : Play
         Assert.Equal(stopped, player.position);
         Assert.InRange(stopped.x, 31f, 38f);
         Assert.False(GameController.automoveflag);
+
+        Do("tap AutoCollect", "wait 1");
+        Assert.Equal(6, game.distance_list.Count);
         NoException();
     }
 }

@@ -142,7 +142,7 @@ public class MenuTests : Play
         Assert.True(Menu.SpinDlg.activeSelf);
         Do("tap SpinRun");
         Assert.False(Menu.DailyRewardButton.interactable);
-        Assert.Equal(DateTime.Now.Day, PlayerPrefs.GetInt("currentdate"));
+        Assert.Equal(DateTime.Now.Ticks / TimeSpan.TicksPerDay, PlayerPrefs.GetInt("currentdate"));
         Assert.Equal(MinutesToMidnight, TimerMinutes);
         Do("wait 1");
         Assert.False(PlayerPrefs.HasKey("SpinValue"));
@@ -162,7 +162,7 @@ public class MenuTests : Play
         Assert.Contains(Find<Inventory>().ItemsInInventory, item => item.itemName == prizes[won - 1]);
         Assert.False(PlayerPrefs.HasKey("SpinValue"));
 
-        PlayerPrefs.SetInt("currentdate", DateTime.Now.Day % 28 + 1);
+        PlayerPrefs.SetInt("currentdate", PlayerPrefs.GetInt("currentdate") - 1);
         Restart();
         Assert.True(Menu.DailyRewardButton.interactable);
     }

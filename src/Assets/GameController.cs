@@ -1116,7 +1116,7 @@ public partial class GameController : MonoBehaviour
         if (PlayerPrefs.GetInt("Mission") == 9)
         {
             tempcount = ropecount;
-            if (tempcount + 1 >= 5)
+            if (tempcount + 1 >= 5 && CraftItemName == "Rope" && fibercount >= 3)
             {
                 Invoke("OpenTaskDone", 1.7f);
             }
@@ -1124,7 +1124,7 @@ public partial class GameController : MonoBehaviour
         if (PlayerPrefs.GetInt("Mission") == 21)
         {
             tempcount = thickclothecount;
-            if (tempcount + 1 >= 5)
+            if (tempcount + 1 >= 5 && CraftItemName == "ThickClothes" && leathercount >= 3 && fibercount >= 2)
             {
                 Invoke("OpenTaskDone", 1.7f);
             }
@@ -1969,7 +1969,7 @@ public partial class GameController : MonoBehaviour
 
     IEnumerator LoadingFun(string SceneName)
     {
-        int a = Random.Range(1, 5);
+        int a = Random.Range(1, 6);
         HintsLoading(a);
         LoadingImage.sprite = Resources.Load<Sprite>("Loading/" + a);
         LoadingImage.gameObject.SetActive(true);
@@ -2339,7 +2339,7 @@ public partial class GameController : MonoBehaviour
     }
     public void FindDistance(List<GameObject> AllPoint, int number)
     {
-        for (int j = 0; j < number; j++)
+        for (int j = 0; j < number && AllPoint.Count > 0; j++)
         {
             int index = 0;
             float distance = Vector3.Distance(AllPoint[0].transform.position, PlayerObj.transform.position);

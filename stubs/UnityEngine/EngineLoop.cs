@@ -362,6 +362,10 @@ namespace UnityEngine
             objects.Remove(go);
             foreach (Component c in go.components)
             {
+                if (c.awoken)
+                {
+                    Call(c, "OnDestroy");
+                }
                 c.destroyed = true;
                 components.Remove(c);
                 coroutines.RemoveAll(co => co.owner == c);

@@ -21,6 +21,11 @@ namespace UnityEngine
             EngineLoop.ScheduleDestroy(obj);
         }
 
+        public static void DestroyImmediate(Object obj)
+        {
+            obj.destroyed = true;
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             ((GameObject)target).kept = true;

@@ -26,7 +26,7 @@ public partial class MainMenuController : MonoBehaviour
         Timeobj = this.gameObject.GetComponent<TimeCounter>();
         Time.timeScale = 1.0f;
         loadings = Resources.LoadAll<Sprite>("Loading");
-        var rn = Random.Range(1, 5);
+        var rn = Random.Range(1, 6);
         LoadingImage.sprite = loadings[rn - 1];
         HintsLoading(rn);
         QualitySettings.SetQualityLevel(PlayerPrefs.GetInt("Graphic", 0));
@@ -540,7 +540,7 @@ public partial class MainMenuController : MonoBehaviour
             Timeobj.StartTime();
             Timeobj.check = true;
             print(System.DateTime.Now.Day);
-            PlayerPrefs.SetInt("currentdate", System.DateTime.Now.Day);
+            PlayerPrefs.SetInt("currentdate", (int)(System.DateTime.Now.Ticks / System.TimeSpan.TicksPerDay));
             StartCoroutine(SpinHandler());
 
         }

@@ -13,7 +13,7 @@ public class TimeCounter : MonoBehaviour
     void Start()
     {
         System.DateTime dt = System.DateTime.Now;
-        System.Int32 cday =  dt.Day - PlayerPrefs.GetInt("currentdate");
+        System.Int32 cday =  (int)(dt.Ticks / System.TimeSpan.TicksPerDay) - PlayerPrefs.GetInt("currentdate");
         if (cday != 0)
         {
             Hours = 0;

@@ -21,6 +21,10 @@ public class BloodScreenEffect : MonoBehaviour
 		m_BloodMaterial.SetTexture("_BumpMap", bumpTexture);
 		m_BloodMaterial.SetTexture("_BlendTex", mainTexture);
 	}
+	void OnDestroy()
+	{
+		DestroyImmediate(m_BloodMaterial);
+	}
 	void Update()
 	{
 		ms_BloodAmount = Mathf.Lerp(ms_BloodAmount, ms_BloodFadeTargetAmount, Time.deltaTime * recoverToTargetAmountSpeed);

@@ -10,7 +10,7 @@ public partial class FailedDlg : MonoBehaviour
     public GameObject Loading;
     private void OnEnable()
     {
-        Loading.GetComponent<Image>().sprite = Resources.Load<Sprite>("Loading/"+ UnityEngine.Random.Range(1, 5));
+        Loading.GetComponent<Image>().sprite = Resources.Load<Sprite>("Loading/"+ UnityEngine.Random.Range(1, 6));
         Loading.SetActive(true);
 
         ads=false;
