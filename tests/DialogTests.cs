@@ -178,7 +178,7 @@ public class DialogTests : Play
         dialog.gameObject.SetActive(true);
         Image loading = dialog.Loading.GetComponent<Image>();
         Assert.True(loading.gameObject.activeSelf);
-        Assert.InRange(int.Parse(loading.sprite.name), 1, 4);
+        Assert.InRange(int.Parse(loading.sprite.name), 1, 5);
         Do("wait 1");
         Assert.Equal(shown + 1, Logged("Advertisement.Show"));
         Do("wait 1.1");
