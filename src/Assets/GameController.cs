@@ -48,7 +48,7 @@ public partial class GameController : MonoBehaviour
     public bool axeflag, pickaxeflag, knifflag, bowflag;
     [HideInInspector]
     public int BreadCount, woodcount, stonecount, ropecount, rawhidecount, metalcount, fibercount, leathercount, thickclothecount, woodboardcount, screwcount, meatcount;
-    bool rateusflag = true, mission2flag = true;
+    bool rateusflag = true, missionflag = true;
     string CraftItemName;
     bool flaghandlebuttons;
     WeaponBehavior[] weaponBehaviors;
@@ -228,10 +228,10 @@ public partial class GameController : MonoBehaviour
         setGamePlaySound();
         Invoke("TutorialSystemHandleFunction", 1f);
         AutoHideUI();
-        Invoke("Update111", 2);
+        Invoke("CheckLouDan", 2);
     }
 
-    void Update111()
+    void CheckLouDan()
     {
         Debug.Log("漏单挂载" + name);
         androidLouDan();
@@ -373,48 +373,48 @@ public partial class GameController : MonoBehaviour
             }
             rateusflag = false;
         }
-        if ((PlayerPrefs.GetInt("Mission") == 2) && mission2flag)
+        if ((PlayerPrefs.GetInt("Mission") == 2) && missionflag)
         {
             
             if (AppleCount >= 10)
             {
                 print("Task Complete");
-                mission2flag = false;
+                missionflag = false;
                 AppleCount = 0;
                 mission2handlefunc();
             }
         }
-        else if ((PlayerPrefs.GetInt("Mission") == 3) && mission2flag)
+        else if ((PlayerPrefs.GetInt("Mission") == 3) && missionflag)
         {
             if (coconucount >= 4)
             {
                 print("Task Complete");
-                mission2flag = false;
+                missionflag = false;
                 coconucount = 0;
                 mission3handlefunc();
             }
         }
-        else if ((PlayerPrefs.GetInt("Mission") == 13) && mission2flag)
+        else if ((PlayerPrefs.GetInt("Mission") == 13) && missionflag)
         {
             MissionsHandler(2);
         }
-        else if ((PlayerPrefs.GetInt("Mission") == 15) && mission2flag)
+        else if ((PlayerPrefs.GetInt("Mission") == 15) && missionflag)
         {
             MissionsHandler(5);
         }
-        else if ((PlayerPrefs.GetInt("Mission") == 16) && mission2flag)
+        else if ((PlayerPrefs.GetInt("Mission") == 16) && missionflag)
         {
             MissionsHandler(4);
         }
-        else if ((PlayerPrefs.GetInt("Mission") == 17) && mission2flag && bowflag)
+        else if ((PlayerPrefs.GetInt("Mission") == 17) && missionflag && bowflag)
         {
             MissionsHandler(5);
         }
-        else if ((PlayerPrefs.GetInt("Mission") == 19) && mission2flag)
+        else if ((PlayerPrefs.GetInt("Mission") == 19) && missionflag)
         {
             MissionsHandler(10);
         }
-        else if ((PlayerPrefs.GetInt("Mission") == 24) && mission2flag)
+        else if ((PlayerPrefs.GetInt("Mission") == 24) && missionflag)
         {
             MissionsHandler(6);
         }
@@ -454,7 +454,7 @@ public partial class GameController : MonoBehaviour
             StartCoroutine(obj.SelectWeapon(0, false, false));
             HandleGuns("Knife");
         }
-        Update1();
+        LocalizeUI();
         UpdateWinDia();
     }
 
@@ -466,7 +466,7 @@ public partial class GameController : MonoBehaviour
     {
         SoundManager.Instance.androidShipin();
     }
-    public void GameW()
+    public void GameWin()
     {
         Debug.Log("游戏胜利广告");
         if (SoundManager.GGInt == "1")
@@ -491,11 +491,11 @@ public partial class GameController : MonoBehaviour
     {
         if (TaskDoneDlg.activeSelf && !taskdoneshown)
         {
-            GameW();
+            GameWin();
         }
         taskdoneshown = TaskDoneDlg.activeSelf;
     }
-    public void Start11()
+    public void HideRemoveAds()
     {
         Transform[] trans = InappDialoug.transform.GetComponentsInChildren<Transform>(true);
         for (int i = 0; i < trans.Length; i++)
@@ -506,7 +506,7 @@ public partial class GameController : MonoBehaviour
             }
         }
     }
-    public void GameP()
+    public void GamePause()
     {
         if (SoundManager.GGInt == "1" || SoundManager.GGInt == "2" || SoundManager.GGInt == "3")
         {
@@ -528,7 +528,7 @@ public partial class GameController : MonoBehaviour
             androidGGinit();
         }
     }
-    public void Update1()
+    public void LocalizeUI()
     {
         GameObject canvas = GameObject.Find("CF2-Canvas");
         if (canvas != null)
@@ -791,7 +791,7 @@ public partial class GameController : MonoBehaviour
         if (PlayerPrefs.GetInt("AllCounter", 0) >= quantity)
         {
             
-            mission2flag = false;
+            missionflag = false;
             PlayerPrefs.SetInt("AllCounter", 0);
             TaskDoneDlg.SetActive(true);
             PlayerPrefs.SetInt("Mission", PlayerPrefs.GetInt("Mission") + 1);
@@ -1702,7 +1702,7 @@ public partial class GameController : MonoBehaviour
             InvArrowTutorial.SetActive(false);
             ConArrowTutorial.SetActive(false);
         }
-        string gameObject = DragItem.temp.itemName;
+        string itemName = DragItem.temp.itemName;
 
         if (DragItem.temp.itemValue - 1 == 0)
         {
@@ -1722,7 +1722,7 @@ public partial class GameController : MonoBehaviour
             {
                 if ((fps.hungerPoints - 2) > 0 || fps.hitPoints < 100f)
                 {
-                    listitem = new string[] { gameObject };
+                    listitem = new string[] { itemName };
                     listitemamount = new int[] { 1 };
                     HandleInventoryToCraftThings(listitem, listitemamount);
                     SoundManager.Instance.EatingSoundfun();
@@ -1744,7 +1744,7 @@ public partial class GameController : MonoBehaviour
             {
                 if ((fps.thirstPoints - 2) > 0)
                 {
-                    listitem = new string[] { gameObject };
+                    listitem = new string[] { itemName };
                     listitemamount = new int[] { 1 };
                     HandleInventoryToCraftThings(listitem, listitemamount);
                     SoundManager.Instance.DrinkingSoundfun();
@@ -1762,7 +1762,7 @@ public partial class GameController : MonoBehaviour
             {
                 if ((fps.hungerPoints - 2) > 0 || fps.hitPoints < 100f || (fps.thirstPoints - 2) > 0)
                 {
-                    listitem = new string[] { gameObject };
+                    listitem = new string[] { itemName };
                     listitemamount = new int[] { 1 };
                     HandleInventoryToCraftThings(listitem, listitemamount);
                     SoundManager.Instance.EatingSoundfun();
@@ -1792,7 +1792,7 @@ public partial class GameController : MonoBehaviour
         else if (Type == "Delete")
         {
             SoundManager.Instance.ButtonSound();
-            listitem = new string[] { gameObject };
+            listitem = new string[] { itemName };
             listitemamount = new int[] { DragItem.temp.itemValue };
             HandleInventoryToCraftThings(listitem, listitemamount);
 
@@ -2006,7 +2006,7 @@ public partial class GameController : MonoBehaviour
     }
     public void WatchVideoAdded(string actions)
     {
-        SpinADS3("45", actions);
+        RewardVideoAD("45", actions);
     }
     public void InAppHandler(string act)
     {
@@ -2018,7 +2018,7 @@ public partial class GameController : MonoBehaviour
             flaghandlebuttons = true;
             InappDialoug.SetActive(true);
 
-              Start11();
+              HideRemoveAds();
             GameShop();
         }
         else
@@ -2027,7 +2027,7 @@ public partial class GameController : MonoBehaviour
             InventoryPannel.transform.parent.GetChild(3).gameObject.SetActive(false);
         }
     }
-    public void SpinADS3(string JLid, string actions)
+    public void RewardVideoAD(string JLid, string actions)
     {
         bool flag = SoundManager.GGInt == "1" || SoundManager.GGInt == "2" || SoundManager.GGInt == "3";
         if (flag)
@@ -2653,7 +2653,7 @@ public partial class GameController : MonoBehaviour
         else if (action == "Pause")
         {
             PasueDlg.SetActive(true);
-            GameP();
+            GamePause();
         }
         else if (action == "MainMenu")
         {

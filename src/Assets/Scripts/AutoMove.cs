@@ -32,7 +32,7 @@ public class AutoMove : MonoBehaviour
         }
         if (flag)
         {
-            test();
+            MoveToPoint();
         }
     }
     void StopMove()
@@ -44,7 +44,7 @@ public class AutoMove : MonoBehaviour
         GameController.automoveflag = false;
         flag = false;
     }
-    public void test()
+    public void MoveToPoint()
     {
 
         float getdistance = Vector3.Distance(gameObject.transform.position, gamecontroller.distance_list[i].position);

@@ -138,7 +138,7 @@ public partial class MainMenuController : MonoBehaviour
     {
         SettingBth();
     }
-    void Update1()
+    void LocalizeUI()
     {
         GameObject obj = GameObject.Find("Canvas");
         if (obj != null)
@@ -194,7 +194,7 @@ public partial class MainMenuController : MonoBehaviour
     private void Update()
     {
         Application.targetFrameRate = 60;
-        Update1();
+        LocalizeUI();
         OnExit1();
     }
 
