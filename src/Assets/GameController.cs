@@ -57,7 +57,6 @@ public partial class GameController : MonoBehaviour
     private Inventory _inventory;
     public static bool pickupitemflag, Campfireflag;
     FPSPlayer fps;
-    int tempcount;
 
     public static bool automoveflag;
     public static int IndexofModel;
@@ -471,8 +470,7 @@ public partial class GameController : MonoBehaviour
         Debug.Log("游戏胜利广告");
         if (SoundManager.GGInt == "1")
         {
-            float time = Time.realtimeSinceStartup;
-            if (SoundManager.StartGameTime == 0 || (time - SoundManager.StartGameTime) > 60)
+            if (SoundManager.StartGameTime == 0 || (Time.realtimeSinceStartup - SoundManager.StartGameTime) > 60)
             {
                 androidGGinit();
                 SoundManager.StartGameTime = Time.realtimeSinceStartup;
@@ -1115,16 +1113,14 @@ public partial class GameController : MonoBehaviour
         CountTotalitems();
         if (PlayerPrefs.GetInt("Mission") == 9)
         {
-            tempcount = ropecount;
-            if (tempcount + 1 >= 5 && CraftItemName == "Rope" && fibercount >= 3)
+            if (ropecount + 1 >= 5 && CraftItemName == "Rope" && fibercount >= 3)
             {
                 Invoke("OpenTaskDone", 1.7f);
             }
         }
         if (PlayerPrefs.GetInt("Mission") == 21)
         {
-            tempcount = thickclothecount;
-            if (tempcount + 1 >= 5 && CraftItemName == "ThickClothes" && leathercount >= 3 && fibercount >= 2)
+            if (thickclothecount + 1 >= 5 && CraftItemName == "ThickClothes" && leathercount >= 3 && fibercount >= 2)
             {
                 Invoke("OpenTaskDone", 1.7f);
             }
@@ -1889,7 +1885,7 @@ public partial class GameController : MonoBehaviour
     {
         if (inventStroage == null)
         {
-            inventStroage = (ItemDataBaseList)Resources.Load("InventoryStorage");
+            inventStroage = Resources.Load<ItemDataBaseList>("InventoryStorage");
         }
         inventStroage.itemList.Clear();
         for (int i = 0; i < InventoryPannel.transform.GetChild(1).childCount; i++)
@@ -1984,9 +1980,7 @@ public partial class GameController : MonoBehaviour
     }
     public void additeminventory(int itemid, int itemvalue)
     {
-        var CheckItemExist = _inventory.checkIfItemAllreadyExist(itemid, itemvalue);
-
-        if (CheckItemExist)
+        if (_inventory.checkIfItemAllreadyExist(itemid, itemvalue))
         {
             _inventory.updateDataBaseStroage();
         }
@@ -2029,8 +2023,7 @@ public partial class GameController : MonoBehaviour
     }
     public void RewardVideoAD(string JLid, string actions)
     {
-        bool flag = SoundManager.GGInt == "1" || SoundManager.GGInt == "2" || SoundManager.GGInt == "3";
-        if (flag)
+        if (SoundManager.GGInt == "1" || SoundManager.GGInt == "2" || SoundManager.GGInt == "3")
         {
             SoundManager.GGIsReward = true;
             androidToast1();

@@ -101,7 +101,7 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
         static readonly string root = Path.Combine(AppContext.BaseDirectory, "Resources");
 
-        public static Object Load(string path)
+        static Object Load(string path)
         {
             if (!loaded.TryGetValue(path, out Object asset))
             {

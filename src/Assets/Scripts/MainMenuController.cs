@@ -22,7 +22,7 @@ public partial class MainMenuController : MonoBehaviour
     int count = 0;
     private void Start()
     {
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Timeobj = this.gameObject.GetComponent<TimeCounter>();
         Time.timeScale = 1.0f;
         loadings = Resources.LoadAll<Sprite>("Loading");
@@ -68,8 +68,7 @@ public partial class MainMenuController : MonoBehaviour
     public void MainAD()
     {
         Debug.Log("广告主界面");
-        bool b = SoundManager.GGInt == "1" || SoundManager.GGInt == "2" || SoundManager.GGInt == "3";
-        if (b)
+        if (SoundManager.GGInt == "1" || SoundManager.GGInt == "2" || SoundManager.GGInt == "3")
         {
             SoundManager.Instance.AllGGTimeChaPin();
         }
@@ -120,8 +119,7 @@ public partial class MainMenuController : MonoBehaviour
     public void SettingBth()
     {
         Debug.Log("设置界面广告");
-        bool b = SoundManager.GGInt == "1" || SoundManager.GGInt == "2" || SoundManager.GGInt == "3";
-        if (b)
+        if (SoundManager.GGInt == "1" || SoundManager.GGInt == "2" || SoundManager.GGInt == "3")
         {
             if (SoundManager.isSettingFrist)
             {
@@ -333,8 +331,7 @@ public partial class MainMenuController : MonoBehaviour
     public void ExitAD()
     {
         Debug.Log("退出广告");
-        bool b = SoundManager.GGInt == "1" || SoundManager.GGInt == "2" || SoundManager.GGInt == "3";
-        if (b)
+        if (SoundManager.GGInt == "1" || SoundManager.GGInt == "2" || SoundManager.GGInt == "3")
         {
             SoundManager.Instance.AllGGTimeShipin();
         }

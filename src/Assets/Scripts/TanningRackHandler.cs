@@ -37,7 +37,7 @@ public partial class TanningRackHandler : MonoBehaviour
         }
         if (itemDatabase == null)
         {
-            itemDatabase = (ItemDataBaseList)Resources.Load("ItemDatabase");
+            itemDatabase = Resources.Load<ItemDataBaseList>("ItemDatabase");
         }
 
         if (_player != null)
@@ -152,8 +152,7 @@ public partial class TanningRackHandler : MonoBehaviour
         ItemCraftNotificationdlg.SetActive(true);
         ItemCraftNotificationdlg.transform.GetChild(5).gameObject.SetActive(true);
         Invoke("ErrorDlg", 2f);
-        bool a = _inventory.checkIfItemAllreadyExist(39, 1);
-        if (a)
+        if (_inventory.checkIfItemAllreadyExist(39, 1))
         {
             _inventory.updateDataBaseStroage();
         }

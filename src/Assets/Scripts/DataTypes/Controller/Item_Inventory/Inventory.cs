@@ -12,7 +12,7 @@ public class Inventory : MonoBehaviour
 
     void Awake()
     {
-        itemDatabase = (ItemDataBaseList)Resources.Load("ItemDatabase");
+        itemDatabase = Resources.Load<ItemDataBaseList>("ItemDatabase");
         if (PlayerPrefs.HasKey("DataInventory"))
         {
             foreach (Item item in JsonHelper.FromJson<Item>(PlayerPrefs.GetString("DataInventory")))
