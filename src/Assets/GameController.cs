@@ -657,35 +657,35 @@ public partial class GameController : MonoBehaviour
 
     public void OnGraphicSetting()
     {
-        GameObject gameObject = EventSystem.current.currentSelectedGameObject;
+        GameObject selected = EventSystem.current.currentSelectedGameObject;
         if (dropdwn.gameObject.activeInHierarchy)
         {
-            if (gameObject.name == "Item 0: Fastest")
+            if (selected.name == "Item 0: Fastest")
             {
                 QualitySettings.SetQualityLevel(0);
                 PlayerPrefs.SetInt("Graphic", 0);
             }
-            else if (gameObject.name == "Item 1: Fast")
+            else if (selected.name == "Item 1: Fast")
             {
                 QualitySettings.SetQualityLevel(1);
                 PlayerPrefs.SetInt("Graphic", 1);
             }
-            else if (gameObject.name == "Item 2: Simple")
+            else if (selected.name == "Item 2: Simple")
             {
                 QualitySettings.SetQualityLevel(2);
                 PlayerPrefs.SetInt("Graphic", 2);
             }
-            else if (gameObject.name == "Item 3: Good")
+            else if (selected.name == "Item 3: Good")
             {
                 QualitySettings.SetQualityLevel(3);
                 PlayerPrefs.SetInt("Graphic", 3);
             }
-            else if (gameObject.name == "Item 4: Beautiful")
+            else if (selected.name == "Item 4: Beautiful")
             {
                 QualitySettings.SetQualityLevel(4);
                 PlayerPrefs.SetInt("Graphic", 4);
             }
-            else if (gameObject.name == "Item 5: Fantastic")
+            else if (selected.name == "Item 5: Fantastic")
             {
                 QualitySettings.SetQualityLevel(5);
                 PlayerPrefs.SetInt("Graphic", 5);
@@ -926,75 +926,75 @@ public partial class GameController : MonoBehaviour
     {
         SoundManager.Instance.ButtonSound();
         CraftItemName = ItemName;
-        GameObject gameObject = EventSystem.current.currentSelectedGameObject;
-        for (int i = 0; i < gameObject.transform.parent.childCount - 4; i++)
+        GameObject selected = EventSystem.current.currentSelectedGameObject;
+        for (int i = 0; i < selected.transform.parent.childCount - 4; i++)
         {
-            gameObject.transform.parent.GetChild(14).GetChild(i).gameObject.SetActive(false);
-            gameObject.transform.parent.GetChild(i).GetChild(0).gameObject.SetActive(false);
+            selected.transform.parent.GetChild(14).GetChild(i).gameObject.SetActive(false);
+            selected.transform.parent.GetChild(i).GetChild(0).gameObject.SetActive(false);
             if (ItemName== "Axe")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(0).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(0).gameObject.SetActive(true);
             }
             else if(ItemName== "PickAxe")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(1).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(1).gameObject.SetActive(true);
             }
             else if (ItemName == "Knife")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(2).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(2).gameObject.SetActive(true);
             }
             else if (ItemName == "StorageBox")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(3).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(3).gameObject.SetActive(true);
             }
             else if (ItemName == "Shelter")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(4).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(4).gameObject.SetActive(true);
             }
             else if (ItemName == "Campfire")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(5).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(5).gameObject.SetActive(true);
             }
             else if (ItemName == "Rope")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(6).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(6).gameObject.SetActive(true);
             }
             else if (ItemName == "WoodBoard")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(7).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(7).gameObject.SetActive(true);
             }
             else if (ItemName == "Bow")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(8).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(8).gameObject.SetActive(true);
             }
             else if (ItemName == "TanningRack")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(9).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(9).gameObject.SetActive(true);
             }
             else if (ItemName == "ThickClothes")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(10).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(10).gameObject.SetActive(true);
             }
             else if (ItemName == "Clothes")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(11).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(11).gameObject.SetActive(true);
             }
             else if (ItemName == "Boat")
             {
-                gameObject.transform.GetChild(0).gameObject.SetActive(true);
-                gameObject.transform.parent.GetChild(14).GetChild(12).gameObject.SetActive(true);
+                selected.transform.GetChild(0).gameObject.SetActive(true);
+                selected.transform.parent.GetChild(14).GetChild(12).gameObject.SetActive(true);
             }
         }
         setitemavailble();
@@ -2318,16 +2318,16 @@ public partial class GameController : MonoBehaviour
     public void MissionTaskbutton()
     {
         SoundManager.Instance.ButtonSound();
-        GameObject gameObject = EventSystem.current.currentSelectedGameObject;
-        if (gameObject.name == "Mission")
+        GameObject selected = EventSystem.current.currentSelectedGameObject;
+        if (selected.name == "Mission")
         {
-            gameObject.transform.GetChild(0).gameObject.SetActive(true);
-            gameObject.transform.parent.GetChild(1).GetChild(0).gameObject.SetActive(false);
+            selected.transform.GetChild(0).gameObject.SetActive(true);
+            selected.transform.parent.GetChild(1).GetChild(0).gameObject.SetActive(false);
         }
-        else if (gameObject.name == "DailyTask")
+        else if (selected.name == "DailyTask")
         {
-            gameObject.transform.GetChild(0).gameObject.SetActive(true);
-            gameObject.transform.parent.GetChild(0).GetChild(0).gameObject.SetActive(false);
+            selected.transform.GetChild(0).gameObject.SetActive(true);
+            selected.transform.parent.GetChild(0).GetChild(0).gameObject.SetActive(false);
         }
     }
     public void FindDistance(List<GameObject> AllPoint, int number)
@@ -2519,82 +2519,82 @@ public partial class GameController : MonoBehaviour
     public void DetailTaskHandler()
     {
         SoundManager.Instance.ButtonSound();
-        GameObject gameObject = EventSystem.current.currentSelectedGameObject;
-        if (gameObject.name == "Mission")
+        GameObject selected = EventSystem.current.currentSelectedGameObject;
+        if (selected.name == "Mission")
         {
-            gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            selected.transform.GetChild(1).gameObject.SetActive(true);
             TaskTextDescription.transform.parent.gameObject.SetActive(false);
         }
-        else if (gameObject.name == "Apple")
+        else if (selected.name == "Apple")
         {
-            for (int i = 1; i < gameObject.transform.parent.childCount; i++)
+            for (int i = 1; i < selected.transform.parent.childCount; i++)
             {
-                gameObject.transform.parent.GetChild(i).GetChild(1).gameObject.SetActive(false);
+                selected.transform.parent.GetChild(i).GetChild(1).gameObject.SetActive(false);
             }
-            gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            selected.transform.GetChild(1).gameObject.SetActive(true);
             TaskTextDescription.text = "苹果!如果你在岛上饿了，就吃苹果。你可以在地上的绿色灌木丛下找到苹果。";
             HelpDialoug.SetActive(true);
-            HelpImage.sprite = Resources.Load<Sprite>("Hints/" + gameObject.name);
+            HelpImage.sprite = Resources.Load<Sprite>("Hints/" + selected.name);
             HelpText.text = TaskTextDescription.text;
         }
-        else if (gameObject.name == "Coconut")
+        else if (selected.name == "Coconut")
         {
-            for (int i = 1; i < gameObject.transform.parent.childCount; i++)
+            for (int i = 1; i < selected.transform.parent.childCount; i++)
             {
-                gameObject.transform.parent.GetChild(i).GetChild(1).gameObject.SetActive(false);
+                selected.transform.parent.GetChild(i).GetChild(1).gameObject.SetActive(false);
             }
-            gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            selected.transform.GetChild(1).gameObject.SetActive(true);
             TaskTextDescription.text = "椰子!吃椰子解渴。你可以通过砍椰子树来得到椰子。";
             HelpDialoug.SetActive(true);
-            HelpImage.sprite = Resources.Load<Sprite>("Hints/" + gameObject.name);
+            HelpImage.sprite = Resources.Load<Sprite>("Hints/" + selected.name);
             HelpText.text = TaskTextDescription.text;
         }
-        else if (gameObject.name == "Fiber")
+        else if (selected.name == "Fiber")
         {
-            for (int i = 1; i < gameObject.transform.parent.childCount; i++)
+            for (int i = 1; i < selected.transform.parent.childCount; i++)
             {
-                gameObject.transform.parent.GetChild(i).GetChild(1).gameObject.SetActive(false);
+                selected.transform.parent.GetChild(i).GetChild(1).gameObject.SetActive(false);
             }
-            gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            selected.transform.GetChild(1).gameObject.SetActive(true);
             TaskTextDescription.text = "纤维!它有助于制造绳子。良好的纤维来源是在开阔的地面上。";
             HelpDialoug.SetActive(true);
-            HelpImage.sprite = Resources.Load<Sprite>("Hints/" + gameObject.name);
+            HelpImage.sprite = Resources.Load<Sprite>("Hints/" + selected.name);
             HelpText.text = TaskTextDescription.text;
         }
-        else if (gameObject.name == "Metal")
+        else if (selected.name == "Metal")
         {
-            for(int i = 1; i < gameObject.transform.parent.childCount; i++)
+            for(int i = 1; i < selected.transform.parent.childCount; i++)
             {
-                gameObject.transform.parent.GetChild(i).GetChild(1).gameObject.SetActive(false);
+                selected.transform.parent.GetChild(i).GetChild(1).gameObject.SetActive(false);
             }
-            gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            selected.transform.GetChild(1).gameObject.SetActive(true);
             TaskTextDescription.text = "金属!为了生存，你需要金属来制作刀、篝火和弓箭。金属在岩石和山壁附近被发现。";
             HelpDialoug.SetActive(true);
-            HelpImage.sprite = Resources.Load<Sprite>("Hints/" + gameObject.name);
+            HelpImage.sprite = Resources.Load<Sprite>("Hints/" + selected.name);
             HelpText.text = TaskTextDescription.text;
         }
-        else if (gameObject.name == "Stone")
+        else if (selected.name == "Stone")
         {
-            for (int i = 1; i < gameObject.transform.parent.childCount; i++)
+            for (int i = 1; i < selected.transform.parent.childCount; i++)
             {
-                gameObject.transform.parent.GetChild(i).GetChild(1).gameObject.SetActive(false);
+                selected.transform.parent.GetChild(i).GetChild(1).gameObject.SetActive(false);
             }
-            gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            selected.transform.GetChild(1).gameObject.SetActive(true);
             TaskTextDescription.text = "石头!用石头可以做木斧，镐和做箱子。通常在地面上或通过破碎岩石而发现的石头。";
             HelpDialoug.SetActive(true);
-            HelpImage.sprite = Resources.Load<Sprite>("Hints/" + gameObject.name);
+            HelpImage.sprite = Resources.Load<Sprite>("Hints/" + selected.name);
             HelpText.text = TaskTextDescription.text;
         }
-        else if (gameObject.name == "Wood")
+        else if (selected.name == "Wood")
         {
-            for (int i = 1; i < gameObject.transform.parent.childCount; i++)
+            for (int i = 1; i < selected.transform.parent.childCount; i++)
             {
-                gameObject.transform.parent.GetChild(i).GetChild(1).gameObject.SetActive(false);
+                selected.transform.parent.GetChild(i).GetChild(1).gameObject.SetActive(false);
             }
-            gameObject.transform.GetChild(1).gameObject.SetActive(true);
+            selected.transform.GetChild(1).gameObject.SetActive(true);
             TaskTextDescription.text = "木头!木材有助于营火和储藏箱。你可以在地上找到木头，也可以砍树。";
             HelpDialoug.SetActive(true);
-            HelpImage.sprite = Resources.Load<Sprite>("Hints/" + gameObject.name);
+            HelpImage.sprite = Resources.Load<Sprite>("Hints/" + selected.name);
             HelpText.text = TaskTextDescription.text;
         }
 
