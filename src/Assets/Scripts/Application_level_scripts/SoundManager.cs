@@ -30,7 +30,7 @@ public class SoundManager : MonoBehaviour
         audio_source = GetComponent<AudioSource>();
        
     }
-    public void InitGG()
+    public void InitAdState()
     {
         //初始化GGinit
         GGInt = "0";
@@ -242,7 +242,7 @@ public class SoundManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-		InitGG();
+		InitAdState();
         Instance = this;
         DontDestroyOnLoad(this.gameObject);
 
